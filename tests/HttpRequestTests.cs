@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace HttpRequest.Tests {
+	public class HttpRequestTests {
+		[Fact]
+		public void HeadersStayUniqueAndPrintInOrder() {
+			HttpRequest request = new HttpRequest("POST", "/index.html");
+			request.AddHeader("Host", "http://localhost:12345");
+			request.AddHeader("Accept", "text/html");
+			Assert.Throws<Exception>(() => request.AddHeader("Host", "http://localhost:12763"));
+
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			try {
+				request.PrintToConsole();
+			} finally {
+				Console.SetOut(console);
+			}
+
+			string nl = Environment.NewLine;
+			Assert.Equal("POST /index.html HTTP/1.1" + nl + "Host: http://localhost:12345" + nl
+				+ "Accept: text/html" + nl + "\n" + nl, output.ToString());
+		}
+	}
+}
