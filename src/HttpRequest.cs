@@ -20,9 +20,6 @@ namespace HttpRequest {
 				// Call, for now, with only defualt requests
 				HttpRequest request = new HttpRequest("GET", "/");
 				request.AddHeader("Host", "http://localhost:12345");
-				// Adding "Host" a second time throws, so control jumps to the catch and neither
-				// "CacheControl", the body nor the request is printed.
-				request.AddHeader("Host", "http://localhost:12763");
 				request.AddHeader("CacheControl", "noCache");
 				request.AddBody("This is the request body");
 				request.PrintToConsole();

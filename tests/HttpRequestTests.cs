@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -23,6 +24,23 @@ namespace HttpRequest.Tests {
 			string nl = Environment.NewLine;
 			Assert.Equal("POST /index.html HTTP/1.1" + nl + "Host: http://localhost:12345" + nl
 				+ "Accept: text/html" + nl + "\n" + nl, output.ToString());
+		}
+
+		[Fact]
+		public void ProgramPrintsItsDefaultRequest() {
+			ProcessStartInfo start = new ProcessStartInfo("dotnet", typeof(HttpRequest).Assembly.Location);
+			start.RedirectStandardInput = true;
+			start.RedirectStandardOutput = true;
+			start.RedirectStandardError = true;
+			using (Process program = Process.Start(start)) {
+				string output = program.StandardOutput.ReadToEnd();
+				program.StandardError.ReadToEnd();
+				program.WaitForExit();
+
+				string nl = Environment.NewLine;
+				Assert.Equal("GET / HTTP/1.1" + nl + "Host: http://localhost:12345" + nl + "CacheControl: noCache" + nl
+					+ "\nThis is the request body" + nl, output);
+			}
 		}
 	}
 }
