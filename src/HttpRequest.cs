@@ -95,9 +95,8 @@ namespace HttpRequest {
 		 *  is the lesser value and a positive value otherwise
 		 */
 		public int CompareTo(string header) {
-			// This uses culture-sensitive comparison with case kept, so "host" and "Host" count as
-			// different names. A null argument throws here.
-			return header.CompareTo(mHeader);
+			// Header names are case-insensitive, so "host" and "Host" count as the same name.
+			return string.Compare(header, mHeader, StringComparison.OrdinalIgnoreCase);
 		}
 
 		// Default string ouput format

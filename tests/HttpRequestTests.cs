@@ -11,6 +11,7 @@ namespace HttpRequest.Tests {
 			request.AddHeader("Host", "http://localhost:12345");
 			request.AddHeader("Accept", "text/html");
 			Assert.Throws<Exception>(() => request.AddHeader("Host", "http://localhost:12763"));
+			Assert.Throws<Exception>(() => request.AddHeader("host", "http://localhost:12763"));
 
 			StringWriter output = new StringWriter();
 			TextWriter console = Console.Out;
