@@ -23,10 +23,10 @@ namespace HttpRequest {
 				request.AddHeader("CacheControl", "noCache");
 				request.AddBody("This is the request body");
 				request.PrintToConsole();
-			} catch {
-				// The bare catch takes any exception, including the duplicate-header one, and
-				// shows only this fixed message.
+			} catch (Exception e) {
+				// Any exception, including the duplicate-header one, shows this fixed line and its message.
 				Console.WriteLine("Error in program");
+				Console.WriteLine(e.Message);
 			}
 			
 			Console.ReadKey();
